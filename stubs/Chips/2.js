@@ -1,0 +1,8 @@
+// 替身：芯片 2 的芯片脚本（LED 控制软件每种驱动芯片由一个脚本描述）
+function getBaseProp() {
+    return JSON.stringify({ chipCode: 2, chipName: "Chip2" });
+}
+
+function getXBitData() {
+    return JSON.stringify({ xBitHighValidEn: 0 });
+}

@@ -65,6 +65,10 @@ namespace LCTDataContext
             // 创建芯片基本信息实例，根据原有的芯片参数
             ReceiverCard receiveCard = FourthChipLoader.GetFourthGenerationReceiverCard(ModuleChipTypeHelpher.Parse(chipType.ChipCode));                      
 
+            // 针对不存在的芯片类型直接报错，不改动当前接收卡
+            if (receiveCard == null)
+                throw new System.ArgumentException("不支持的芯片类型", nameof(chipType));
+
             //-------------------------------------------             
             // 以下代码用于加入标志表明是接口库主动加载芯片参数 和 设置某些参数
             // 改变插入的芯片参数

@@ -40,7 +40,9 @@ namespace LCTDataContext
         /// <param name="param"></param>
         public static void EnterFirstStepParamSettiing(AutoSetStepParam param)
         {
-            InitReceiverCardProperty(param);
+            // 针对不存在的芯片类型直接报错
+            if (!InitReceiverCardProperty(param))
+                throw new ArgumentException("不支持的芯片类型", nameof(param));
 
             //ModuleInfo 中所有参数赋初值
             SaveModuleInfoToAutoStepPram(param);

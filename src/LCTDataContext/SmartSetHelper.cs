@@ -27,8 +27,8 @@ namespace LCTDataContext
             object retJson = NormalSingleton<ChipManager>.Instance.CallToJs((ModuleChipType)chipCode, "getBaseProp");
             ChipBaseProp chipBaseProp = JsonUtils.ToObject<ChipBaseProp>(retJson.ToString());
             object retXBJson = NormalSingleton<ChipManager>.Instance.CallToJs((ModuleChipType)chipCode, "getXBitData", null);
-            JObject accountJson = JsonConvert.DeserializeObject(retXBJson.ToString()) as JObject;
-            chipBaseProp.HighOrLowEffective = (byte.Parse(accountJson["xBitHighValidEn"].ToString()) > 0 ? (byte)0 : (byte)1) != 0;
+            JObject xBitDataJson = JsonConvert.DeserializeObject(retXBJson.ToString()) as JObject;
+            chipBaseProp.HighOrLowEffective = (byte.Parse(xBitDataJson["xBitHighValidEn"].ToString()) > 0 ? 0 : 1) != 0;
 
             return chipBaseProp;
         }

@@ -69,9 +69,9 @@ namespace LCTDataContext
         /// </summary>
         public static void SaveModuleDisParm()
         {
-            int countPirMod = CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].DataGroupCount;
+            int dataGroupCount = CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].DataGroupCount;
             //DataGroupDriverChipNumPairArray
-            for (int i = 0; i < countPirMod; i++)
+            for (int i = 0; i < dataGroupCount; i++)
             {
                 CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].DataGroupDriverChipNumPairArray[i] = new Nova.DMLayer.Object.DataGroupDriverChipNumPair()
                 {
@@ -82,9 +82,9 @@ namespace LCTDataContext
 
             //第一路流模组组流数变更
             CommonConstValue.Instance.ReceiverCardInstance.ConstData.CabinetConstructionInfo.ModuleInfos[0].
-                                                                    ModuleGroupInfoArr = new Nova.DMLayer.Object.CabinetConstruction.ModuleGroupInfo[countPirMod];
+                                                                    ModuleGroupInfoArr = new Nova.DMLayer.Object.CabinetConstruction.ModuleGroupInfo[dataGroupCount];
 
-            for (int dataIndex = 0; dataIndex < countPirMod; dataIndex++)
+            for (int dataIndex = 0; dataIndex < dataGroupCount; dataIndex++)
             {
                 Nova.DMLayer.Object.CabinetConstruction.ModuleGroupInfo moduleGroupInfo =
                     new Nova.DMLayer.Object.CabinetConstruction.ModuleGroupInfo();
